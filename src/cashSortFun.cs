@@ -72,8 +72,7 @@ WHERE cskKind=@cskKind AND cskUser=@cskUser
 
             SqlCommand cmd = new SqlCommand();
 
-            // Any exception is swallowed, so a failed query returns null the same way as no
-            // result.
+            // A failed query is thrown on to the caller, so it is not mistaken for no result.
             try
             {
 
@@ -86,7 +85,7 @@ WHERE cskKind=@cskKind AND cskUser=@cskUser
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return selectDT; 

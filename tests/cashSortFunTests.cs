@@ -40,12 +40,12 @@ namespace BIZ.Cash.DAT.Tests
         }
 
         [Fact]
-        public void GetSortForUser_GivesNullWhenTheUserQueryFails()
+        public void GetSortForUser_ThrowsWhenTheUserQueryFails()
         {
             CreateCategories();
             TestDb.Execute(@"DROP TABLE cashKindUser");
 
-            Assert.Null(cashSortFun.GetSortForUser("0", "tanaka", "0"));
+            Assert.ThrowsAny<System.Exception>(() => cashSortFun.GetSortForUser("0", "tanaka", "0"));
         }
     }
 }
