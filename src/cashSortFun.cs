@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -72,21 +71,11 @@ WHERE cskKind=@cskKind AND cskUser=@cskUser
 
             SqlCommand cmd = new SqlCommand();
 
-            // A failed query is thrown on to the caller, so it is not mistaken for no result.
-            try
-            {
+            cmd.CommandText = sql;
+            cmd.Parameters.AddWithValue("@cskKind", cskKind);
+            cmd.Parameters.AddWithValue("@cskUser", cskUser);
 
-                cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("@cskKind", cskKind);
-                cmd.Parameters.AddWithValue("@cskUser", cskUser);
-
-                selectDT = MyDBTools.DBSQLTool.GetDBTable(ref cmd);
-                
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            selectDT = MyDBTools.DBSQLTool.GetDBTable(ref cmd);
 
             return selectDT; 
         }
