@@ -67,15 +67,13 @@ FROM cashKindUser K
 WHERE cskKind=@cskKind AND cskUser=@cskUser 
 ";
 
-            DataTable selectDT = null;
-
             SqlCommand cmd = new SqlCommand();
 
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("@cskKind", cskKind);
             cmd.Parameters.AddWithValue("@cskUser", cskUser);
 
-            selectDT = MyDBTools.DBSQLTool.GetDBTable(ref cmd);
+            DataTable selectDT = MyDBTools.DBSQLTool.GetDBTable(ref cmd);
 
             return selectDT; 
         }
